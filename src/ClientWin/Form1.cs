@@ -42,10 +42,8 @@ namespace ClientWin
             try
             {
                 XmlSerializer mySerializer = new XmlSerializer(typeof(Settings));
-                TextReader reader = new StreamReader(_settingsFilePath);
-                object mySettings = mySerializer.Deserialize(reader);
-                reader.Close();
-                return (Settings)mySettings;
+                using (TextReader reader = new StreamReader(_settingsFilePath))
+                    return (Settings)mySerializer.Deserialize(reader);
             }
             catch (Exception e)
             {
