@@ -19,7 +19,7 @@ namespace ClientWin.Tests
             try
             {
                 Find<Button>(Open(), "btnOpenConfig").PerformClick();
-                WaitFor("settings.xml\n", () => File.Exists("notepad.args") ? File.ReadAllText("notepad.args") : "");
+                WaitFor("settings.xml\n", () => Read("notepad.args"));
             }
             finally
             {

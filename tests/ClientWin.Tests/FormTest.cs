@@ -98,9 +98,10 @@ namespace ClientWin.Tests
             WaitFor(true, () => File.Exists(PortName));
         }
 
-        protected static string Received()
+        /// <summary>The file's text, or "" while it does not exist.</summary>
+        protected static string Read(string path)
         {
-            return File.Exists("received") ? File.ReadAllText("received") : "";
+            return File.Exists(path) ? File.ReadAllText(path) : "";
         }
 
         public void Dispose()

@@ -31,11 +31,11 @@ namespace ClientWin.Tests
             WriteSettings(PortName);
             var form = Open();
             File.WriteAllText(ItemPath, " SNISS AZ120.5\r\nEL10.2 DN0\r\n");
-            WaitFor("SNISS AZ120.5EL10.2 DN0", Received);
+            WaitFor("SNISS AZ120.5EL10.2 DN0", () => Read("received"));
 
             Find<CheckBox>(form, "chkSendNewline").Checked = true;
             File.WriteAllText(ItemPath, "ISS AZ1 EL2");
-            WaitFor("SNISS AZ120.5EL10.2 DN0ISS AZ1 EL2" + Environment.NewLine, Received);
+            WaitFor("SNISS AZ120.5EL10.2 DN0ISS AZ1 EL2" + Environment.NewLine, () => Read("received"));
         }
 
         [Fact]
@@ -51,7 +51,7 @@ namespace ClientWin.Tests
                 File.WriteAllText(ItemPath, text);
                 WaitFor(text, () => display.Text);
             }
-            WaitFor("AZ:120.5,EL:10.2AZ:121.5,EL:-11.2", Received);
+            WaitFor("AZ:120.5,EL:10.2AZ:121.5,EL:-11.2", () => Read("received"));
         }
 
         [Fact]
@@ -61,7 +61,7 @@ namespace ClientWin.Tests
             Find<ComboBox>(form, "CmboPorts").SelectedItem = PortName;
             Assert.Equal(PortName, Setting("portName"));
             File.WriteAllText(ItemPath, "ISS AZ1 EL2");
-            WaitFor("ISS AZ1 EL2", Received);
+            WaitFor("ISS AZ1 EL2", () => Read("received"));
         }
     }
 }
