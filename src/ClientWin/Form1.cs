@@ -255,7 +255,7 @@ namespace ClientWin
                 Log("sendSerialData: " + ex.Message);
 
             }
-            finally { _port.Close(); }
+            finally { if (_port != null) _port.Close(); }
         }
         #endregion
 
