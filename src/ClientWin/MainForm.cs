@@ -6,8 +6,6 @@ using NDde.Client;
 using System.Xml.Serialization;
 using System.IO;
 using System.Text.RegularExpressions;
-using ClientWin;
-using System.Security.Cryptography;
 
 namespace ClientWin
 {
